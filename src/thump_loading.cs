@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class thump_loading : MonoBehaviour
+{
+	public virtual void Awake()
+	{
+		// Runs on wake, so this scene only hands off; thumpTest3 must be a build scene.
+		Application.LoadLevel("thumpTest3");
+	}
+
+	public virtual void Main()
+	{
+	}
+}
