@@ -89,7 +89,7 @@ public class thumpTestCameraFollow : MonoBehaviour
 			
 			//play the sound
 			audio2.loop = true;
-			audio.clip = carstart;
+			audio2.clip = carstart;
 			audio2.Play();
 		}
 		
@@ -116,7 +116,7 @@ public class thumpTestCameraFollow : MonoBehaviour
 			
 			//play the sound
 			audio4.loop = false;
-			audio.clip = carDead;
+			audio4.clip = carDead;
 			audio4.Play();
 			
 			running = true;

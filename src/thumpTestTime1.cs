@@ -67,6 +67,10 @@ public class thumpTestTime1 : MonoBehaviour
 		
 		// Rows count from the top because UV origin is bottom-left.
 		Vector2 offset = new Vector2((u + colFrameStart) * size.x ,1.0f - size.y - (v + rowFrameStart) * size.y);
+		
+		GameObject sprite = (GameObject) spriteObject;
+		sprite.renderer.material.mainTextureScale = size;
+		sprite.renderer.material.mainTextureOffset = offset;
 	}
 	
 	public virtual void Update ()
@@ -107,6 +111,10 @@ public class thumpTestTime1 : MonoBehaviour
 			countDownEnabled = false;
 			fromLoadTimeEnabled = true;
 		}
+
+		// Use time since load.
+		if (fromLoadTimeEnabled == true && playTimeEnabled == false)
+			playTime = Time.timeSinceLevelLoad + addToTime;
 
 		if (Input.GetKeyDown("3")) {
 			stopTime = playTime;
