@@ -39,6 +39,15 @@ public abstract class Play : IDisposable
 
 	protected static Vector3 Position(string name) => GameObject.Find(name).transform.position;
 
+	// Puts the car, facing up the road, just short of what lies at y on its middle, and drives on
+	// into it for 0.1 s.
+	protected static void Into(Component car, float y)
+	{
+		car.transform.position = new Vector3(0, y - 1.35f, 0);
+		car.transform.rotation = Quaternion.Euler(-90, 0, 0);
+		Do("wait 0.1");
+	}
+
 	protected static void Same(Quaternion expected, Quaternion actual)
 	{
 		Assert.Equal(expected.x, actual.x, 3);
