@@ -220,7 +220,8 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length { get; set; } = 1;
+		// A blank placeholder: every clip lasts a second.
+		public float length => 1;
 	}
 
 	public class Animation : Component

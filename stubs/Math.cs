@@ -98,14 +98,6 @@ namespace UnityEngine
 		public float b;
 		public float a;
 
-		public Color(float r, float g, float b, float a)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
 		public override string ToString() => $"({r:F2}, {g:F2}, {b:F2}, {a:F2})";
 	}
 

@@ -96,8 +96,6 @@ namespace UnityEngine
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Camera camera => GetComponent<Camera>();
 
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
 
