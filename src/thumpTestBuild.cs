@@ -67,9 +67,8 @@ public class thumpTestBuild : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		// Zero is SleepTimeout.NeverSleep, which keeps the screen on while the car is steered by
-		// tilt with no touches.
-		Screen.sleepTimeout = 0;
+		// NeverSleep keeps the screen on while the car is steered by tilt with no touches.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	public virtual void Update()

@@ -57,9 +57,8 @@ public class thumpTestBuild2 : MonoBehaviour
 		if (alive && oilSlickToggle == false)
 			rotation *= (steerSpeed * Time.deltaTime);
 		
-		// No Time.deltaTime here, so full input turns 10 * 2 = 20 degrees every frame.
 		if (alive && oilSlickToggle == true) {
-			rotation *= oilSlickAmount;
+			rotation *= (oilSlickAmount * Time.deltaTime);
 			print("oil slick encountered");
 		}
 		
@@ -68,9 +67,9 @@ public class thumpTestBuild2 : MonoBehaviour
 		if (gasToggle == true && gasBlastToggle == false)
 			momentum = gasAmount + playTime;
 			
-		// An empty bank gives zero momentum here and, through Steering, no turning.
+		// 3 s banked plus gasBlastAmount 2 gives 5.
 		if (gasBlastToggle == true && gasToggle == false)
-			momentum = playTime * gasBlastAmount;
+			momentum = playTime + gasBlastAmount;
 	
 		transform.Rotate(0,rotation,0);
 		transform.Translate(0,0,momentum * Time.deltaTime);

@@ -55,16 +55,16 @@ public class thumpTestBuild4 : MonoBehaviour
 			xPosition *= (steerSpeed * Time.deltaTime);
 		
 		if (alive && oilSlickToggle == true) {
-			xPosition *= oilSlickAmount;
+			xPosition *= (oilSlickAmount * Time.deltaTime);
 			print("oil slick encountered");
 		}
 		
 		if (gasToggle == true && gasBlastToggle == false)
 			momentum = gasAmount + playTime;
 			
-		// Zero banked time gives zero momentum for the whole blast.
+		// 3 s banked plus gasBlastAmount 2 gives 5.
 		if (gasBlastToggle == true && gasToggle == false)
-			momentum = playTime * gasBlastAmount;
+			momentum = playTime + gasBlastAmount;
 		
 		velocity.y = momentum;
 		

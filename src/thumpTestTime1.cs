@@ -133,9 +133,8 @@ public class thumpTestTime1 : MonoBehaviour
 			Time.timeScale = 1;
 		
 		if (Input.GetKeyDown("5")) {
-			// With resetTime 0 this resumes from the stopped value: stopped at 20, pressed at 50,
-			// gives 21 at 51.
-			continueTimeUp = Time.time - playTime;
+			// Resumes from the stopped value: stopped at 20, pressed at 50, gives 21 at 51.
+			continueTimeUp = Time.time - resetTime - playTime;
 			startTime = 0;
 			addToTime = 0;
 			playTimeEnabled = true;

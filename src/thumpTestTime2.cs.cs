@@ -101,7 +101,7 @@ public class thumpTestTime2 : MonoBehaviour
 		// Reset continue timer
 		if(Input.GetKeyDown("5"))
 		{
-		continueTimeUp = Time.time - playTime ;
+		continueTimeUp = Time.time - resetTime - playTime ;
 		startTime = 0;
 		addToTime = 0 ;
 		playTimeEnabled = true;

@@ -124,9 +124,9 @@ public class thumpZombie : MonoBehaviour
 			position.y = zombiePos.y;
 			transform.position = position;
 		}
-		// dead stays true for three seconds after a player hit, so a coroutine starts each frame
-		// then; canDie limits blood and the death pick to the first.
-		if (((thumpZombieTrigger)zombieTrigger.GetComponent(typeof(thumpZombieTrigger))).dead)
+		// dead stays true for three seconds after a player hit; canDie, cleared by the coroutine
+		// until it respawns the zombie, lets only the first frame start one.
+		if (((thumpZombieTrigger)zombieTrigger.GetComponent(typeof(thumpZombieTrigger))).dead && canDie)
 		{
 			StartCoroutine(RePositionZombie());
 		}

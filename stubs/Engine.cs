@@ -85,6 +85,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	// Boxes are axis-aligned, of their size, about their object's position.
 	public class Collider : Component
 	{

@@ -12,6 +12,7 @@ public class GameTests : Play
 	public void TheCarDrivesUpTheRoadAndTiltTurnsIt()
 	{
 		Do("wait 1");
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Assert.Equal(new Vector3(0, 0, 10), Physics.gravity);
 		Assert.Equal(Car.gasAmount + Car.playTime, Car.momentum);
 		Assert.InRange(Position("playerCar").y, 0.95f, 1.05f);
@@ -65,8 +66,11 @@ public class GameTests : Play
 		Assert.True(trigger.dead);
 		Do("wait 0.2");
 		Assert.False(trigger.dead);
-		Assert.InRange(Position("zombie1").y, target + 30, target + 30.6f);
-		Assert.InRange(Position("zombie1").x, -1.5f, 1.5f);
+		Assert.InRange(Position("zombie1").y, target + 29.98f, target + 30);
+		float x = Position("zombie1").x;
+		Assert.InRange(x, -1.5f, 1.5f);
+		Do("wait 0.5");
+		Assert.Equal(x, Position("zombie1").x);
 	}
 
 	[Theory]

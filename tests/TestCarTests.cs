@@ -31,7 +31,7 @@ public class TestCarTests : Play
 	}
 
 	[Fact]
-	public void Build2CountsOnTheClockFromTheFirstZombieAndABlastMultiplies()
+	public void Build2CountsOnTheClockFromTheFirstZombieAndABlastAdds()
 	{
 		Host.Load("thumpTestBuild2");
 		var car = Get<thumpTestBuild2>("car");
@@ -41,7 +41,7 @@ public class TestCarTests : Play
 		Assert.Equal(6, car.countDownAmount);
 		Assert.InRange(car.playTime, 5.7f, 5.9f);
 		Into(car, 8);
-		Assert.Equal(car.playTime * car.gasBlastAmount, car.momentum, 0.1f);
+		Assert.Equal(car.playTime + car.gasBlastAmount, car.momentum, 0.1f);
 	}
 
 	[Fact]
@@ -58,7 +58,7 @@ public class TestCarTests : Play
 	}
 
 	[Fact]
-	public void Build4TurnsAtRestAndCountsOnTheClock()
+	public void Build4TurnsAtRestCountsOnTheClockAndABlastAdds()
 	{
 		Host.Load("thumpTestBuild4");
 		var car = Get<thumpTestBuild4>("car");
@@ -67,6 +67,8 @@ public class TestCarTests : Play
 		Assert.Equal(0, Position("car").y);
 		Assert.True(Forward(car).x > 0);
 		car.gasAmount = 1;
+		Into(car, 8);
+		Assert.Equal(car.gasBlastAmount, car.momentum);
 		Into(car, 3);
 		Do("wait 1");
 		Assert.Equal(3, car.countDownAmount);

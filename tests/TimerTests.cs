@@ -35,6 +35,10 @@ public class TimerTests : Play
 		Assert.InRange((float)timer.playTime, 0.001f, Time.realtimeSinceStartup);
 		Do("key 6", "key 1", "wait 1");
 		Assert.Equal(1.02f, (float)timer.playTime, 3);
+		Do("key 3");
+		stopped = timer.playTime;
+		Do("wait 1", "key 5", "wait 1");
+		Assert.Equal(stopped + 1, (float)timer.playTime, 3);
 	}
 
 	[Fact]
