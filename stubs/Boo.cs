@@ -1,5 +1,4 @@
-// Stand-in for Boo's runtime and the UnityScript library, which no registry serves: what the
-// converted scripts call of them.
+// Stand-in for Boo's runtime, which no registry serves: what the converted scripts call of it.
 using System;
 
 namespace Boo.Lang.Runtime
@@ -8,12 +7,5 @@ namespace Boo.Lang.Runtime
 	{
 		// The value as it is when it already has the type, else converted to it; throws where it can't be.
 		public static object Coerce(object value, Type toType) => toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-	}
-}
-
-namespace UnityScript.Lang
-{
-	public static class UnityBuiltins
-	{
 	}
 }
