@@ -331,16 +331,15 @@ public class thumpTestBuild : MonoBehaviour
 		}
 		foreach (var c in @object.contacts)
 		{
-			GameObject effect;
 			// Vehicles give sparks and the striped barrier gives dust, matched by object name. Any
 			// other name spawns nothing.
 			if (@object.transform.name == "BUS" || @object.transform.name == "BigRig" || @object.transform.name == "humvee")
 			{
-				effect = (GameObject)Instantiate(sparkParticle, c.point, Quaternion.identity);
+				Instantiate(sparkParticle, c.point, Quaternion.identity);
 			}
 			else if (@object.transform.name == "concreteBarrierStriped")
 			{
-				effect = (GameObject)Instantiate(dustParticle, c.point, Quaternion.identity);
+				Instantiate(dustParticle, c.point, Quaternion.identity);
 			}
 		}
 	}

@@ -176,14 +176,13 @@ public class thumpTestBuild1 : MonoBehaviour
 	{
 		foreach (var c in @object.contacts)
 		{
-			GameObject effect;
 			if (@object.transform.name == "BUS")
 			{
-				effect = (GameObject)Instantiate(sparkParticle, c.point, Quaternion.identity);
+				Instantiate(sparkParticle, c.point, Quaternion.identity);
 			}
 			else if (@object.transform.name == "concreteBarrierStriped")
 			{
-				effect = (GameObject)Instantiate(dustParticle, c.point, Quaternion.identity);
+				Instantiate(dustParticle, c.point, Quaternion.identity);
 			}
 		}
 	}

@@ -55,7 +55,7 @@ public class thumpTestCameraFollow : MonoBehaviour
 		if (cameraFollowY == false && cameraFollowHeight == true)
 			camera.transform.position = new Vector3 (camera.transform.position.x, cameraHeight, camera.transform.position.z);
 		
-		thumpTestBuild playerBlastScript = (thumpTestBuild) player.GetComponent(typeof(thumpTestBuild));
+		thumpTestBuild playerBlastScript = player.GetComponent<thumpTestBuild>();
 		
 		if (cameraZoom == true) {
 			
@@ -78,8 +78,8 @@ public class thumpTestCameraFollow : MonoBehaviour
 			camera.fieldOfView = Mathf.Lerp (camera.fieldOfView, gasBlastZoomAmount + cameraZoomMin, Time.time * cameraZoomTime);
 		}
 		
-		var alive = ((thumpTestBuild) player.GetComponent(typeof(thumpTestBuild))).alive;
-		var endGame = ((thumpTestBuild) player.GetComponent(typeof(thumpTestBuild))).timeActive;
+		var alive = playerBlastScript.alive;
+		var endGame = playerBlastScript.timeActive;
 		
 		if (alive == true){
 			

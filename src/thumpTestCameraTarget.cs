@@ -10,20 +10,18 @@ public class thumpTestCameraTarget : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		thumpTestBuild playerScript = (thumpTestBuild) playerLink.GetComponent(typeof(thumpTestBuild));
+		thumpTestBuild playerScript = playerLink.GetComponent<thumpTestBuild>();
 		
 		// Read before moving so the hold branch rewrites the current height unchanged.
 		currentPosition = transform.position.y;
 		
 		// Only y tracks the player; x and z stay where they are.
 		if (followToggle) {
-			var newPosition = playerScript.transform.position.y;
-			transform.position = new Vector3(transform.position.x,newPosition,transform.position.z);
+			transform.position = new Vector3(transform.position.x,playerScript.transform.position.y,transform.position.z);
 		}
 		
 		if (followToggle == false) {
-			var holdPosition = currentPosition;
-			transform.position = new Vector3(transform.position.x,holdPosition,transform.position.z);
+			transform.position = new Vector3(transform.position.x,currentPosition,transform.position.z);
 		}
 	}
 	

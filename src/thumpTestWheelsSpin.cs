@@ -17,8 +17,8 @@ public void setWheelType()
 	{
 	playerCar = GameObject.Find("playerCar");
 
-	float		momentum = ((thumpTestBuild)playerCar.GetComponent(typeof(thumpTestBuild))).momentum;
-	float 		steeringAmount = ((thumpTestBuild)playerCar.GetComponent(typeof(thumpTestBuild))).steeringAmount;
+	float		momentum = playerCar.GetComponent<thumpTestBuild>().momentum;
+	float 		steeringAmount = playerCar.GetComponent<thumpTestBuild>().steeringAmount;
 
 
 	switch(wheelType)

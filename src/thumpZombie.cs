@@ -77,7 +77,7 @@ public class thumpZombie : MonoBehaviour
 	{
 		// currentPos is where the trigger was hit; both death states pin the body there on x and
 		// y.
-		Vector3 zombiePos = ((thumpZombieTrigger)zombieTrigger.GetComponent(typeof(thumpZombieTrigger))).currentPos;
+		Vector3 zombiePos = zombieTrigger.GetComponent<thumpZombieTrigger>().currentPos;
 		if (zombieState == ZombieState.Walk1)
 		{
 			GetComponent<Animation>().CrossFade("walk in place 1");
@@ -123,7 +123,7 @@ public class thumpZombie : MonoBehaviour
 		}
 		// dead stays true for three seconds after a player hit; canDie, cleared by the coroutine
 		// until it respawns the zombie, lets only the first frame start one.
-		if (((thumpZombieTrigger)zombieTrigger.GetComponent(typeof(thumpZombieTrigger))).dead && canDie)
+		if (zombieTrigger.GetComponent<thumpZombieTrigger>().dead && canDie)
 		{
 			StartCoroutine(RePositionZombie());
 		}
@@ -135,7 +135,7 @@ public class thumpZombie : MonoBehaviour
 		// Camera height is read before the wait, so respawn height follows the moment of the hit.
 		float cameraTarget = this.cameraTarget.transform.position.y;
 		if (canDie){
-			Vector3 triggerPos = ((thumpZombieTrigger)zombieTrigger.GetComponent(typeof(thumpZombieTrigger))).currentPos;
+			Vector3 triggerPos = zombieTrigger.GetComponent<thumpZombieTrigger>().currentPos;
 			UnityEngine.Object.Instantiate(bloodSplatter, triggerPos, this.transform.rotation);
 			RandomAnimation();
 			canDie = false;
@@ -146,7 +146,7 @@ public class thumpZombie : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		zombieState = (ZombieState)zombieStartState;
 		canDie = true;
 		Vector3 position = transform.position;
@@ -154,9 +154,9 @@ public class thumpZombie : MonoBehaviour
 		position.y = cameraTarget + spawnOffest;
 		transform.position = position;
 		position = transform.position;
-		position.x = 0 + UnityEngine.Random.Range(-1.5f, 1.5f);
+		position.x = UnityEngine.Random.Range(-1.5f, 1.5f);
 		transform.position = position;
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 	}
 
 	public virtual void RandomAnimation()

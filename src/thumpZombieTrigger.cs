@@ -18,7 +18,7 @@ public class thumpZombieTrigger : MonoBehaviour
 			currentPos = transform.position;
 			dead = true;
 			// dead holds for three seconds, the same span thumpZombie waits before respawning.
-			yield return new WaitForSeconds((float)3);
+			yield return new WaitForSeconds(3);
 			dead = false;
 		}
 		if (other.tag == "wall" || other.tag == "concrete" || other.tag == "bus" || other.tag == "zombie")
