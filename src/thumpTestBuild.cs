@@ -274,10 +274,9 @@ public class thumpTestBuild : MonoBehaviour
 			if (other.tag == "roadKill")
 			{
 				// The new road goes 80 units further along y, at a fixed x and z.
-				float pizza = transform.position.y + 80;
-				float pie = transform.position.x;
+				float newRoadY = transform.position.y + 80;
 				print("zzzzzzzzzzzzzzzzzzz");
-				Instantiate(newRoad, new Vector3(-1.11015f, pizza, 0.5488281f), Quaternion.identity);
+				Instantiate(newRoad, new Vector3(-1.11015f, newRoadY, 0.5488281f), Quaternion.identity);
 			}
 		}
 	}
@@ -321,7 +320,7 @@ public class thumpTestBuild : MonoBehaviour
 		Application.LoadLevel("thump_dead");
 	}
 	
-	public virtual void OnCollisionEnter(Collision @object)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
 		// This tests this object's own tag, not the tag of the object hit.
 		if (gameObject.tag != "zombie")
@@ -329,15 +328,15 @@ public class thumpTestBuild : MonoBehaviour
 			RandomImpact();
 			print("whoop");
 		}
-		foreach (var c in @object.contacts)
+		foreach (var c in collision.contacts)
 		{
 			// Vehicles give sparks and the striped barrier gives dust, matched by object name. Any
 			// other name spawns nothing.
-			if (@object.transform.name == "BUS" || @object.transform.name == "BigRig" || @object.transform.name == "humvee")
+			if (collision.transform.name == "BUS" || collision.transform.name == "BigRig" || collision.transform.name == "humvee")
 			{
 				Instantiate(sparkParticle, c.point, Quaternion.identity);
 			}
-			else if (@object.transform.name == "concreteBarrierStriped")
+			else if (collision.transform.name == "concreteBarrierStriped")
 			{
 				Instantiate(dustParticle, c.point, Quaternion.identity);
 			}

@@ -172,15 +172,15 @@ public class thumpTestBuild1 : MonoBehaviour
 		}
 	}
 	
-	public virtual void OnCollisionEnter(Collision @object)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
-		foreach (var c in @object.contacts)
+		foreach (var c in collision.contacts)
 		{
-			if (@object.transform.name == "BUS")
+			if (collision.transform.name == "BUS")
 			{
 				Instantiate(sparkParticle, c.point, Quaternion.identity);
 			}
-			else if (@object.transform.name == "concreteBarrierStriped")
+			else if (collision.transform.name == "concreteBarrierStriped")
 			{
 				Instantiate(dustParticle, c.point, Quaternion.identity);
 			}

@@ -44,17 +44,16 @@ public class thumpTestBuild4 : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		// Used as a rotation angle, not a position: full input gives 10 * 10 * 0.02 = 2 degrees
-		// per frame at a 0.02 s frame.
-		float xPosition = Input.GetAxis("Horizontal") * steerSpeed;
+		// Degrees per frame: full input gives 10 * 10 * 0.02 = 2 at a 0.02 s frame.
+		float rotation = Input.GetAxis("Horizontal") * steerSpeed;
 		
 		print(momentum);
 		
 		if (alive && oilSlickToggle == false)
-			xPosition *= (steerSpeed * Time.deltaTime);
+			rotation *= (steerSpeed * Time.deltaTime);
 		
 		if (alive && oilSlickToggle == true) {
-			xPosition *= (oilSlickAmount * Time.deltaTime);
+			rotation *= (oilSlickAmount * Time.deltaTime);
 			print("oil slick encountered");
 		}
 		
@@ -67,7 +66,7 @@ public class thumpTestBuild4 : MonoBehaviour
 		
 		velocity.y = momentum;
 		
-		transform.Rotate(0,xPosition,0);
+		transform.Rotate(0,rotation,0);
 		transform.Translate(0,0,momentum * Time.deltaTime);
 		
 		// Runs after movement, so this frame's drive uses last frame's play time.

@@ -55,14 +55,14 @@ public class thumpTestCameraFollow : MonoBehaviour
 		if (cameraFollowY == false && cameraFollowHeight == true)
 			camera.transform.position = new Vector3 (camera.transform.position.x, cameraHeight, camera.transform.position.z);
 		
-		thumpTestBuild playerBlastScript = player.GetComponent<thumpTestBuild>();
+		thumpTestBuild playerScript = player.GetComponent<thumpTestBuild>();
 		
 		if (cameraZoom == true) {
 			
 			curPos = player.transform.position.y;
 			
 			//depends on speed
-			gasBlastZoomAmount = playerBlastScript.momentum * 2;
+			gasBlastZoomAmount = playerScript.momentum * 2;
 			
 			
 			// Absolute value, then capped: momentum 1.5 gives 3; momentum 5 gives 10, capped to
@@ -78,8 +78,8 @@ public class thumpTestCameraFollow : MonoBehaviour
 			camera.fieldOfView = Mathf.Lerp (camera.fieldOfView, gasBlastZoomAmount + cameraZoomMin, Time.time * cameraZoomTime);
 		}
 		
-		var alive = playerBlastScript.alive;
-		var endGame = playerBlastScript.timeActive;
+		var alive = playerScript.alive;
+		var endGame = playerScript.timeActive;
 		
 		if (alive == true){
 			

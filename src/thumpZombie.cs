@@ -131,9 +131,9 @@ public class thumpZombie : MonoBehaviour
 
 	public virtual IEnumerator RePositionZombie()
 	{
-		this.cameraTarget = GameObject.Find("CameraTarget");
+		cameraTarget = GameObject.Find("CameraTarget");
 		// Camera height is read before the wait, so respawn height follows the moment of the hit.
-		float cameraTarget = this.cameraTarget.transform.position.y;
+		float cameraTargetY = cameraTarget.transform.position.y;
 		if (canDie){
 			Vector3 triggerPos = zombieTrigger.GetComponent<thumpZombieTrigger>().currentPos;
 			UnityEngine.Object.Instantiate(bloodSplatter, triggerPos, this.transform.rotation);
@@ -151,7 +151,7 @@ public class thumpZombie : MonoBehaviour
 		canDie = true;
 		Vector3 position = transform.position;
 		// Camera at y 100 with offset 30 respawns at y 130, x random between -1.5 and 1.5.
-		position.y = cameraTarget + spawnOffest;
+		position.y = cameraTargetY + spawnOffest;
 		transform.position = position;
 		position = transform.position;
 		position.x = UnityEngine.Random.Range(-1.5f, 1.5f);
